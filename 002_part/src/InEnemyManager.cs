@@ -455,8 +455,8 @@ public class InEnemyManager : MonoBehaviour
             temp.transform.parent = Camera.main.transform;
             temp.transform.position = new Vector3(0, Player.transform.position.y + 0.28f, 14.5f);
             temp.transform.localPosition = new Vector3(2.7f,temp.transform.localPosition.y, temp.transform.localPosition.z);
-            // i never equals count inside this loop, so only "NoLast" is ever sent here.
-            if (i == count)
+            // The volley's final warning carries the flag that queues the next volley.
+            if (i == count - 1)
             {
                 temp.SendMessage("LastMiassil", SendMessageOptions.DontRequireReceiver);
             }

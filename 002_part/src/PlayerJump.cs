@@ -119,7 +119,7 @@ public class PlayerJump : MonoBehaviour {
 		// before ramping stops.
 		if(moveSpeed <= 6){
 			float increase = Time.deltaTime * increaseSpeed;	
-			playeranim.diverAnim[playeranim.diverAnim.name].speed += Time.deltaTime * 0.001f;
+			playeranim.diverAnim[playeranim.diver_Run.name].speed += Time.deltaTime * 0.001f;
 			moveSpeed += increase;			
 		}
 		

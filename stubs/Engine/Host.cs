@@ -373,7 +373,7 @@ namespace UnityEngine
 					GameObject go = due.Key as GameObject;
 					if (go != null)
 					{
-						if (go.transform.parent != null)
+						if (!ReferenceEquals(go.transform.parent, null))
 							go.transform.parent.children.Remove(go.transform);
 						DestroyTree(go);
 					}
@@ -398,7 +398,7 @@ namespace UnityEngine
 		{
 			Behaviour b = c as Behaviour;
 			c.destroyed = true;
-			if (b != null)
+			if (!ReferenceEquals(b, null))
 			{
 				Refresh(b);
 				StopCoroutines(b as MonoBehaviour, null);

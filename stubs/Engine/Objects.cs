@@ -390,14 +390,14 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentTransform == null ? localPositionValue : parentTransform.TransformPoint(localPositionValue); }
-			set { localPositionValue = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
+			get { return ReferenceEquals(parentTransform, null) ? localPositionValue : parentTransform.TransformPoint(localPositionValue); }
+			set { localPositionValue = ReferenceEquals(parentTransform, null) ? value : parentTransform.InverseTransformPoint(value); }
 		}
 
 		public Quaternion rotation
 		{
-			get { return parentTransform == null ? localRotationValue : parentTransform.rotation * localRotationValue; }
-			set { localRotationValue = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+			get { return ReferenceEquals(parentTransform, null) ? localRotationValue : parentTransform.rotation * localRotationValue; }
+			set { localRotationValue = ReferenceEquals(parentTransform, null) ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
 		public Vector3 eulerAngles
@@ -408,7 +408,7 @@ namespace UnityEngine
 
 		public Vector3 lossyScale
 		{
-			get { return parentTransform == null ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
+			get { return ReferenceEquals(parentTransform, null) ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
 		}
 
 		/// <summary>
@@ -425,19 +425,19 @@ namespace UnityEngine
 				Quaternion worldRotation = rotation;
 				Vector3 worldScale = lossyScale;
 				bool wasActive = gameObject.activeInHierarchy;
-				if (parentTransform != null)
+				if (!ReferenceEquals(parentTransform, null))
 					parentTransform.children.Remove(this);
 				parentTransform = value;
-				if (value != null)
+				if (!ReferenceEquals(value, null))
 					value.children.Add(this);
 				position = worldPosition;
 				rotation = worldRotation;
-				localScaleValue = value == null ? worldScale : Divide(worldScale, value.lossyScale);
+				localScaleValue = ReferenceEquals(value, null) ? worldScale : Divide(worldScale, value.lossyScale);
 				Host.ActiveChanged(gameObject, wasActive);
 			}
 		}
 
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+		public Transform root { get { return ReferenceEquals(parentTransform, null) ? this : parentTransform.root; } }
 
 		public int childCount { get { return children.Count; } }
 
