@@ -32,13 +32,43 @@ static class Play
 	}
 
 	/// <summary>
-	/// From the loading screen, through the menu's start, into a run.
+	/// From the loading screen, through the menu's start, into a run: the level is built and its
+	/// first frame not yet run, so a test can set inspector values first.
 	/// </summary>
-	public static void EnterGame(int seed = 1)
+	public static InEnemyManager EnterGame(int seed = 1)
 	{
 		EnterMenu(seed);
+		return StartRun();
+	}
+
+	/// <summary>
+	/// The menu's start button.
+	/// </summary>
+	public static InEnemyManager StartRun()
+	{
 		Send("StartButton", "OnClick");
-		Wait(0.1f);
+		return InEnemyManager.enemymanager;
+	}
+
+	/// <summary>
+	/// Spawners that wait longer than any test: only what a test turns on comes.
+	/// </summary>
+	public static InEnemyManager Quiet(InEnemyManager manager)
+	{
+		manager.eleMinTime = manager.eleMaxTime = 1000;
+		manager.missaleMinTime = manager.missaleMaxTime = 1000;
+		manager.laserMinTime = manager.laserMaxTime = 1000;
+		manager.itemMinTime = manager.itemMaxTime = 1000;
+		manager.bossApper = 1000;
+		return manager;
+	}
+
+	/// <summary>
+	/// A copy of a prefab where the scripts would place it.
+	/// </summary>
+	public static GameObject Place(GameObject prefab, Vector3 position)
+	{
+		return (GameObject)Object.Instantiate(prefab, position, Quaternion.identity);
 	}
 
 	public static void Wait(float seconds)
@@ -74,6 +104,19 @@ static class Play
 	public static List<GameObject> Active(string name)
 	{
 		return Host.SceneObjects().FindAll(o => o.name == name && o.activeInHierarchy);
+	}
+
+	/// <summary>
+	/// Takes away the player's hit rule, for tests of what hazards do on their own.
+	/// </summary>
+	public static void Unhittable()
+	{
+		Object.Destroy(Player.GetComponent<HitPlayer>());
+	}
+
+	public static void MoveTo(Vector3 position)
+	{
+		Player.transform.position = position;
 	}
 
 	public static void NoErrors()

@@ -277,6 +277,7 @@ namespace UnityEngine
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = CloneTree(source, copies);
+			copy.name = source.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in copies)
 				if (pair.Key is Component && !(pair.Key is Transform))
 					CopyFields(pair.Key, pair.Value, copies);
