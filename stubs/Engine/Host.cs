@@ -23,40 +23,40 @@ namespace UnityEngine
 		internal static readonly List<Action> tickers = new List<Action>();
 
 		/// <summary>
-		/// Host: every line logged (Debug.Log, print, errors), in order.
+		/// Every line logged (Debug.Log, print, errors), in order.
 		/// </summary>
-		public static readonly List<string> log = new List<string>();
+		public static readonly List<string> log = new List<string>(); // host
 
 		/// <summary>
-		/// Host: the errors logged, as Unity's console would show them.
+		/// The errors logged, as Unity's console would show them.
 		/// </summary>
-		public static readonly List<string> errors = new List<string>();
+		public static readonly List<string> errors = new List<string>(); // host
 
 		/// <summary>
-		/// Host: the level loaded last.
+		/// The level loaded last.
 		/// </summary>
-		public static string level { get; private set; }
+		public static string level { get; private set; } // host
 
 		/// <summary>
-		/// Host: registers a level under its name; building it makes its objects.
+		/// Registers a level under its name; building it makes its objects.
 		/// </summary>
-		public static void AddLevel(string name, Action build)
+		public static void AddLevel(string name, Action build) // host
 		{
 			levels[name] = build;
 		}
 
 		/// <summary>
-		/// Host: loads the level at once, as the player does with its first scene.
+		/// Loads the level at once, as the player does with its first scene.
 		/// </summary>
-		public static void Start(string name)
+		public static void Start(string name) // host
 		{
 			LoadNow(name);
 		}
 
 		/// <summary>
-		/// Host: runs frames for that much real time.
+		/// Runs frames for that much real time.
 		/// </summary>
-		public static void Run(float seconds)
+		public static void Run(float seconds) // host
 		{
 			int frames = (int)Math.Round(seconds / Time.frameTime);
 			for (int i = 0; i < frames; i++)
@@ -64,9 +64,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Host: ends every object, saved value and log line, for a fresh start.
+		/// Ends every object, saved value and log line, for a fresh start.
 		/// </summary>
-		public static void Reset()
+		public static void Reset() // host
 		{
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.transform.parent == null)
@@ -89,9 +89,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Host: every object of the loaded levels, active or not, in the order made.
+		/// Every object of the loaded levels, active or not, in the order made.
 		/// </summary>
-		public static List<GameObject> SceneObjects()
+		public static List<GameObject> SceneObjects() // host
 		{
 			return objects.FindAll(InScene);
 		}
@@ -116,9 +116,9 @@ namespace UnityEngine
 		// ---- One frame ----
 
 		/// <summary>
-		/// Host: one frame of 1/60 s of real time.
+		/// One frame of 1/60 s of real time.
 		/// </summary>
-		public static void Frame()
+		public static void Frame() // host
 		{
 			frame++;
 			Time.now += Time.deltaTime;

@@ -8,12 +8,11 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public int cullingMask = -1;
-		public float orthographicSize = 5f;
-		public float aspect = 16f / 9f;
-
-		public int pixelHeight { get { return 720; } }
-		public int pixelWidth { get { return (int)Math.Round(720 * aspect); } }
+		public int cullingMask = -1; // host
+		public float orthographicSize = 5f; // host
+		const float aspect = 16f / 9f;
+		const int pixelHeight = 720;
+		const int pixelWidth = 1280;
 
 		/// <summary>
 		/// The enabled camera tagged MainCamera.
@@ -136,17 +135,17 @@ namespace UnityEngine
 
 	public class AnimationEvent
 	{
-		public float time;
-		public string functionName;
+		public float time; // host
+		public string functionName; // host
 	}
 
 	public class AnimationClip : Object
 	{
-		public float length = 1f;
-		public WrapMode wrapMode;
+		public float length = 1f; // host
+		public WrapMode wrapMode; // host
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
-		public void AddEvent(AnimationEvent evt)
+		public void AddEvent(AnimationEvent evt) // host
 		{
 			events.Add(evt);
 		}
@@ -175,13 +174,12 @@ namespace UnityEngine
 	/// </summary>
 	public class Animation : Behaviour
 	{
-		public AnimationClip clip;
-		public bool playAutomatically = true;
+		public AnimationClip clip; // host: played when the object wakes
 		List<AnimationClip> clips = new List<AnimationClip>();
 		List<string> names = new List<string>();
 		[NonSerialized] List<AnimationState> states;
 
-		public void AddClip(AnimationClip clip, string newName)
+		public void AddClip(AnimationClip clip, string newName) // host
 		{
 			clips.Add(clip);
 			names.Add(newName);
@@ -244,7 +242,7 @@ namespace UnityEngine
 
 		void OnEnable()
 		{
-			if (playAutomatically && clip != null)
+			if (clip != null)
 				Play(clip.name);
 		}
 
@@ -282,9 +280,9 @@ namespace UnityEngine
 		[NonSerialized] bool playing;
 
 		/// <summary>
-		/// Host: the last clip played with PlayOneShot.
+		/// The last clip played with PlayOneShot.
 		/// </summary>
-		[NonSerialized] public AudioClip lastOneShot;
+		[NonSerialized] public AudioClip lastOneShot; // host
 
 		public bool isPlaying { get { return playing; } }
 
@@ -313,10 +311,7 @@ namespace UnityEngine
 
 	public class Texture2D : Object {}
 
-	public class TextAsset : Object
-	{
-		public string text = "";
-	}
+	public class TextAsset : Object {}
 
 	public class ParticleSystem : Component
 	{

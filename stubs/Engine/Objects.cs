@@ -103,11 +103,11 @@ namespace UnityEngine
 		public int layer;
 
 		/// <summary>
-		/// Host: a prefab stays out of the scene; Instantiate puts live copies of it there.
+		/// A prefab stays out of the scene; Instantiate puts live copies of it there.
 		/// </summary>
-		public bool isPrefab;
+		public bool isPrefab; // host
 
-		public GameObject(string name)
+		public GameObject(string name) // host
 		{
 			this.name = name;
 			Attach(new Transform());
@@ -406,7 +406,7 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 lossyScale
+		internal Vector3 lossyScale
 		{
 			get { return ReferenceEquals(parentTransform, null) ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
 		}
@@ -446,12 +446,12 @@ namespace UnityEngine
 			return children[index];
 		}
 
-		public Vector3 TransformPoint(Vector3 point)
+		internal Vector3 TransformPoint(Vector3 point)
 		{
 			return position + rotation * Vector3.Scale(lossyScale, point);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 point)
+		internal Vector3 InverseTransformPoint(Vector3 point)
 		{
 			return Divide(Quaternion.Inverse(rotation) * (point - position), lossyScale);
 		}

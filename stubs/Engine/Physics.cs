@@ -19,7 +19,7 @@ namespace UnityEngine
 		static int nextId;
 		[NonSerialized] internal readonly int id = ++nextId;
 		bool enabledFlag = true;
-		public bool isTrigger;
+		public bool isTrigger; // host
 
 		public bool enabled
 		{
@@ -32,7 +32,7 @@ namespace UnityEngine
 		/// </summary>
 		internal virtual Vector3 Extents() { return Vector3.zero; }
 
-		internal virtual Vector3 Center() { return transform.position; }
+		internal Vector3 Center() { return transform.position; }
 
 		internal static Vector3 Abs(Vector3 v)
 		{
@@ -63,19 +63,14 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
-		public Vector3 size = Vector3.one;
+		public Vector3 size = Vector3.one; // host
 
-		internal override Vector3 Center() { return transform.TransformPoint(center); }
 		internal override Vector3 Extents() { return Abs(Vector3.Scale(size, transform.lossyScale)) / 2f; }
 	}
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center;
-		public float radius = 0.5f;
-
-		internal override Vector3 Center() { return transform.TransformPoint(center); }
+		public float radius = 0.5f; // host
 
 		internal override Vector3 Extents()
 		{
@@ -87,11 +82,8 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		public float height = 2f;
-
-		internal override Vector3 Center() { return transform.TransformPoint(center); }
+		public float radius = 0.5f; // host
+		public float height = 2f; // host
 
 		internal override Vector3 Extents()
 		{

@@ -22,7 +22,7 @@ namespace UnityEngine
 		/// <summary>
 		/// The real frame, for what plays on while the game is paused.
 		/// </summary>
-		public static float unscaledDeltaTime { get { return frameTime; } }
+		internal static float unscaledDeltaTime { get { return frameTime; } }
 
 		public static float time { get { return (float)now; } }
 	}
@@ -45,17 +45,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Host: the player presses the button; GetButtonDown answers true in the next frame.
+		/// The player presses the button; GetButtonDown answers true in the next frame.
 		/// </summary>
-		public static void Press(string buttonName)
+		public static void Press(string buttonName) // host
 		{
 			pressed.Add(buttonName);
 		}
 
 		/// <summary>
-		/// Host: the player lets go of the button; GetButtonUp answers true in the next frame.
+		/// The player lets go of the button; GetButtonUp answers true in the next frame.
 		/// </summary>
-		public static void Release(string buttonName)
+		public static void Release(string buttonName) // host
 		{
 			released.Add(buttonName);
 		}
@@ -101,9 +101,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Host: forgets every saved value, as a fresh install would.
+		/// Forgets every saved value, as a fresh install would.
 		/// </summary>
-		public static void DeleteAll()
+		internal static void DeleteAll()
 		{
 			values.Clear();
 		}

@@ -8,12 +8,6 @@ namespace UnityEngine
 	{
 		public float x;
 		public float y;
-
-		public Vector2(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-		}
 	}
 
 	public struct Vector3
@@ -69,7 +63,6 @@ namespace UnityEngine
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1E-05f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 
 		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
@@ -154,7 +147,7 @@ namespace UnityEngine
 			return (float)d;
 		}
 
-		public static Quaternion Inverse(Quaternion q)
+		internal static Quaternion Inverse(Quaternion q)
 		{
 			return new Quaternion(-q.x, -q.y, -q.z, q.w);
 		}
@@ -196,8 +189,6 @@ namespace UnityEngine
 			this.b = b;
 			this.a = a;
 		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f) {}
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 
@@ -295,9 +286,9 @@ namespace UnityEngine
 		static System.Random generator = new System.Random();
 
 		/// <summary>
-		/// Host: seeds the generator so a run repeats.
+		/// Seeds the generator so a run repeats.
 		/// </summary>
-		public static int seed
+		public static int seed // host
 		{
 			set { generator = new System.Random(value); }
 		}

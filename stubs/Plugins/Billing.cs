@@ -37,7 +37,7 @@ public static class GoogleIABManager
 	/// <summary>
 	/// Test only: reports a purchase as a store would.
 	/// </summary>
-	public static void ReportPurchaseForTest(string productId)
+	public static void ReportPurchaseForTest(string productId) // host: tests only
 	{
 		GooglePurchase purchase = new GooglePurchase();
 		purchase.productId = productId;

@@ -12,14 +12,14 @@ public class tk2dSpriteAnimationClip
 	}
 
 	public string name;
-	public float fps = 30f;
+	public float fps = 30f; // host
 
 	/// <summary>
-	/// Host: how many frames the clip has.
+	/// How many frames the clip has.
 	/// </summary>
-	public int frameCount = 1;
+	public int frameCount = 1; // host
 
-	public WrapMode wrapMode;
+	public WrapMode wrapMode; // host
 }
 
 public class tk2dSpriteAnimation
@@ -32,9 +32,9 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	public tk2dSpriteAnimation Library;
 
 	/// <summary>
-	/// Host: the clip Play() plays.
+	/// The clip Play() plays.
 	/// </summary>
-	public tk2dSpriteAnimationClip DefaultClip;
+	public tk2dSpriteAnimationClip DefaultClip; // host
 
 	/// <summary>
 	/// Called when a clip that plays once reaches its end.
@@ -65,7 +65,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 		playing = null;
 	}
 
-	public bool IsPlaying(string name)
+	public bool IsPlaying(string name) // host
 	{
 		return playing != null && playing.name == name;
 	}
