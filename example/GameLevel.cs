@@ -25,9 +25,9 @@ public static partial class Levels
 		GameObject soundObject = Make.Object("SoundManager", null);
 		soundObject.AddComponent<AudioSource>();
 		SoundManager sound = soundObject.AddComponent<SoundManager>();
-		sound.Inner_Play = Make.Sound("Inner_Play");
-		sound.Inner_Boss = Make.Sound("Inner_Boss");
-		sound.Inner_clear = Make.Sound("Inner_clear");
+		sound.Inner_Play = Make.Asset<AudioClip>("Inner_Play");
+		sound.Inner_Boss = Make.Asset<AudioClip>("Inner_Boss");
+		sound.Inner_clear = Make.Asset<AudioClip>("Inner_clear");
 		sound.audioSound = new AudioSource[3];
 		for (int i = 0; i < 3; i++)
 			sound.audioSound[i] = Make.Object("Sound" + i, soundObject.transform).AddComponent<AudioSource>();
@@ -47,7 +47,7 @@ public static partial class Levels
 		ball.AddComponent<Rigidbody>();
 		FireMove fire = ball.AddComponent<FireMove>();
 		fire.effectObject = Make.Effect("BallHit");
-		fire.hitSound = Make.Sound("ball_hit");
+		fire.hitSound = Make.Asset<AudioClip>("ball_hit");
 
 		Player(ui, upPlane, underPlane, ball);
 		Enemies(ui, upPlane, underPlane, distance.gameObject);
@@ -68,8 +68,8 @@ public static partial class Levels
 		Texture2D[] backs = new Texture2D[6];
 		for (int i = 0; i < 6; i++)
 		{
-			floors[i] = Make.Texture("floor_" + i);
-			backs[i] = Make.Texture("back_" + i);
+			floors[i] = Make.Asset<Texture2D>("floor_" + i);
+			backs[i] = Make.Asset<Texture2D>("back_" + i);
 		}
 		for (int i = 0; i < 6; i++)
 		{
@@ -144,7 +144,7 @@ public static partial class Levels
 		anim.blowfish_jump = Once("blowfish_jump");
 		anim.blowfish_land = Once("blowfish_land");
 		anim.blowfishAnim = Model("Blowfish", t, anim.blowfish_Run, anim.blowfish_jump, anim.blowfish_land);
-		anim.blowfishSound = Make.Sound("blowfish");
+		anim.blowfishSound = Make.Asset<AudioClip>("blowfish");
 
 		anim.endoscop_trans = Make.Clip("endoscope_trans", 1f, WrapMode.Once);
 		anim.endoscopAnim = Model("Endoscope", t, anim.endoscop_trans);
@@ -175,7 +175,7 @@ public static partial class Levels
 		anim.sea_Run = Loop("sea_Run");
 		anim.sea_jump = Once("sea_jump");
 		anim.seaAnim = Model("Seabob", t, anim.sea_Run, anim.sea_jump);
-		anim.seabobSound = Make.Sound("seabob");
+		anim.seabobSound = Make.Asset<AudioClip>("seabob");
 
 		PlayerRoot root = player.AddComponent<PlayerRoot>();
 		PlayerFire[] guns = new PlayerFire[5];
@@ -215,7 +215,7 @@ public static partial class Levels
 		player.AddComponent<Endoscops>().endorObject = head;
 		Hover hover = player.AddComponent<Hover>();
 		hover.touchEffect = Make.Effect("HoverTouchEffect");
-		hover.hoverClickSound = Make.Sound("hover_click");
+		hover.hoverClickSound = Make.Asset<AudioClip>("hover_click");
 		player.AddComponent<Seabob>();
 
 		player.AddComponent<HitPlayer>().effect = Make.Effect("HitEffect");
@@ -233,7 +233,7 @@ public static partial class Levels
 		Make.Box(foot, true, 0.4f, 0.2f, 0.4f);
 		FootDustParticle dust = foot.AddComponent<FootDustParticle>();
 		dust.footdust = Make.Effect("FootDust");
-		dust.FootClip = Make.Sound("foot");
+		dust.FootClip = Make.Asset<AudioClip>("foot");
 		foot.AddComponent<FootStep>();
 
 		shadow shade = player.AddComponent<shadow>();
@@ -272,15 +272,15 @@ public static partial class Levels
 		missileMove flight = missile.AddComponent<missileMove>();
 		flight.moveSpeed = 6f;
 		flight.effectObject = Make.Effect("MissileHit");
-		flight.hitSound = Make.Sound("missile_hit");
+		flight.hitSound = Make.Asset<AudioClip>("missile_hit");
 		GameObject warning = Make.Prefab("WarningMissile");
 		warningMissile alarm = warning.AddComponent<warningMissile>();
 		alarm.missileObject = missile;
 		alarm.firePos = Make.Object("FirePos", warning.transform, -0.5f, 0, 0).transform;
 		alarm.warning = Make.Object("Warning", warning.transform).transform;
 		alarm.wave = Make.Object("Wave", warning.transform);
-		alarm.WarningClip = Make.Sound("warning");
-		alarm.shootClip = Make.Sound("missile_shoot");
+		alarm.WarningClip = Make.Asset<AudioClip>("warning");
+		alarm.shootClip = Make.Asset<AudioClip>("missile_shoot");
 		manager.warningMissale = warning;
 
 		manager.laser = Laser();
@@ -332,7 +332,7 @@ public static partial class Levels
 		coin.tag = "coin";
 		Make.Sphere(coin, true, 0.25f);
 		CoinRot rot = coin.AddComponent<CoinRot>();
-		rot.eatItemSound = Make.Sound("coin");
+		rot.eatItemSound = Make.Asset<AudioClip>("coin");
 		rot.coinCount = count;
 		return coin;
 	}
@@ -358,14 +358,14 @@ public static partial class Levels
 		beam.animator = Make.Animator(shot, Make.SpriteClip("run", 4, 12, tk2dSpriteAnimationClip.WrapMode.Loop));
 		Make.Box(shot, true, 12, 0.15f, 2);
 		LaserHitSound hit = shot.AddComponent<LaserHitSound>();
-		hit.hitSound = Make.Sound("laser_beam_hit");
+		hit.hitSound = Make.Asset<AudioClip>("laser_beam_hit");
 		hit.hitEffect = Make.Effect("BeamHitEffect");
 		beam.leftTrans = Make.Object("LeftEmitter", laser.transform, -7, 0, 0).transform;
 		beam.rightTrans = Make.Object("RightEmitter", laser.transform, 7, 0, 0).transform;
 		beam.leftAnim = Make.Animator(Make.Object("LeftCharge", beam.leftTrans), Make.SpriteClip("charge", 12, 12, tk2dSpriteAnimationClip.WrapMode.Once));
 		beam.rightAnim = Make.Animator(Make.Object("RightCharge", beam.rightTrans), Make.SpriteClip("charge", 12, 12, tk2dSpriteAnimationClip.WrapMode.Once));
-		beam.laser_shootClip = Make.Sound("laser_shoot");
-		beam.laserHitSound = Make.Sound("laser_hit");
+		beam.laser_shootClip = Make.Asset<AudioClip>("laser_shoot");
+		beam.laserHitSound = Make.Asset<AudioClip>("laser_hit");
 		beam.hitEffect = Make.Effect("LaserHitEffect");
 		return laser;
 	}
@@ -384,7 +384,7 @@ public static partial class Levels
 			EatBossItem item = rewards[i].AddComponent<EatBossItem>();
 			item.state = (EatBossItem.itemstate)i;
 			item.speed = 0.5f;
-			item.eatClip = Make.Sound("reward");
+			item.eatClip = Make.Asset<AudioClip>("reward");
 		}
 		return rewards;
 	}
@@ -397,33 +397,41 @@ public static partial class Levels
 		return points;
 	}
 
+	/// <summary>
+	/// A boss prefab: tall enough that the balls meet it at any height, and with ItemEatManager for
+	/// the points label it shows when it dies.
+	/// </summary>
+	static GameObject BossPrefab(string name)
+	{
+		GameObject boss = Make.Prefab(name);
+		Make.Box(boss, true, 2, 4, 4);
+		boss.AddComponent<ItemEatManager>();
+		return boss;
+	}
+
 	static GameObject Boss1(GameObject missile)
 	{
-		GameObject boss = Make.Prefab("Boss1");
-		Make.Box(boss, true, 2, 4, 4);
+		GameObject boss = BossPrefab("Boss1");
 		Boss1Move move = boss.AddComponent<Boss1Move>();
 		move.bossMissail = missile;
 		move.smr = Make.Object("Boss1Model", boss.transform).AddComponent<SkinnedMeshRenderer>();
 		move.Effect = Make.Effect("BossBlast");
 		move.RadomPos = BlastPoints(boss);
 		move.bossDieItem = Rewards();
-		move.effectSound = Make.Sound("boss_blast");
-		boss.AddComponent<ItemEatManager>();
+		move.effectSound = Make.Asset<AudioClip>("boss_blast");
 		return boss;
 	}
 
 	static GameObject Boss2(GameObject missile)
 	{
-		GameObject boss = Make.Prefab("Boss2");
-		Make.Box(boss, true, 2, 4, 4);
+		GameObject boss = BossPrefab("Boss2");
 		Boss2Move move = boss.AddComponent<Boss2Move>();
 		move.bossMissail = missile;
 		move.smr = Make.Object("Boss2Model", boss.transform).AddComponent<MeshRenderer>();
 		move.Effect = Make.Effect("BossBlast");
 		move.RadomPos = BlastPoints(boss);
 		move.bossDieItem = Rewards();
-		move.effectSound = Make.Sound("boss_blast");
-		boss.AddComponent<ItemEatManager>();
+		move.effectSound = Make.Asset<AudioClip>("boss_blast");
 		return boss;
 	}
 

@@ -84,7 +84,7 @@ public static partial class Levels
 		start.AddComponent<StartBottonScale>();
 
 		Localization localization = Make.Object("Localization", root).AddComponent<Localization>();
-		localization.languages = new TextAsset[] { Language("English"), Language("Korean") };
+		localization.languages = new TextAsset[] { Make.Asset<TextAsset>("English"), Make.Asset<TextAsset>("Korean") };
 		Make.Object("Language", root).AddComponent<LanguageSelection>();
 
 		Make.Sprite("PressArea", root, "press").gameObject.AddComponent<MainClickSystem>().Target =
@@ -109,13 +109,6 @@ public static partial class Levels
 		for (int i = 0; i < 5; i++)
 			checkbox.button[i] = Make.Sprite(prefix + (i + 1), list, "list_button").gameObject.AddComponent<UIButton>();
 		return checkbox;
-	}
-
-	static TextAsset Language(string name)
-	{
-		TextAsset asset = new TextAsset();
-		asset.name = name;
-		return asset;
 	}
 
 	static void Test()

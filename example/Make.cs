@@ -84,18 +84,14 @@ public static class Make
 		return Sprite<UISprite>(name, parent, spriteName);
 	}
 
-	public static AudioClip Sound(string name)
+	/// <summary>
+	/// A blank placeholder for a sound, texture or text asset.
+	/// </summary>
+	public static T Asset<T>(string name) where T : Object, new()
 	{
-		AudioClip clip = new AudioClip();
-		clip.name = name;
-		return clip;
-	}
-
-	public static Texture2D Texture(string name)
-	{
-		Texture2D texture = new Texture2D();
-		texture.name = name;
-		return texture;
+		T asset = new T();
+		asset.name = name;
+		return asset;
 	}
 
 	public static AnimationClip Clip(string name, float length, WrapMode wrapMode)

@@ -13,6 +13,35 @@ public class BossTests
 		return manager;
 	}
 
+	/// <summary>
+	/// Boss 1 fought with the boss item's gun; the next boss is kept away.
+	/// </summary>
+	static InEnemyManager ArmedAgainstBossOne()
+	{
+		InEnemyManager manager = BossRun(3);
+		Play.Wait(1.5f);
+		TakeBossItem();
+		Play.Wait(5);
+		manager.bossApper = 1000;
+		return manager;
+	}
+
+	static void TakeBossItem()
+	{
+		Play.MoveTo(Play.Active("BossItem(Clone)")[0].transform.position);
+		Play.Wait(0.05f);
+	}
+
+	/// <summary>
+	/// The gun of the form the player is in.
+	/// </summary>
+	static PlayerFire Gun()
+	{
+		PlayerRoot root = Play.Player.GetComponent<PlayerRoot>();
+		Assert.NotEqual(PlayerRoot.itemType.diver, root.it);
+		return new[] { root._armormanFire, root._blowfishFire, root._endosFire, root._hoverFire, root._seabobFire }[(int)root.it - 1];
+	}
+
 	static GameObject Boss()
 	{
 		return Host.SceneObjects().Find(o => o.name.StartsWith("Boss") && o.name.EndsWith("(Clone)") && o.name != "BossItem(Clone)");
@@ -51,11 +80,8 @@ public class BossTests
 	{
 		InEnemyManager manager = BossRun(2);
 		Play.Wait(1.5f);
-		Play.MoveTo(Play.Active("BossItem(Clone)")[0].transform.position);
-		Play.Wait(0.05f);
-		PlayerRoot root = Play.Player.GetComponent<PlayerRoot>();
-		PlayerFire[] guns = { root._armormanFire, root._blowfishFire, root._endosFire, root._hoverFire, root._seabobFire };
-		Assert.True(guns[(int)root.it - 1].enabled);
+		TakeBossItem();
+		Assert.True(Gun().enabled);
 		Play.Wait(2f);
 		Assert.NotEmpty(Play.Active("Ball(Clone)"));
 		Play.Wait(3.5f);
@@ -77,31 +103,23 @@ public class BossTests
 		InEnemyManager manager = Play.StartRun();
 		Play.Quiet(manager).bossApper = 1;
 		Play.Wait(1.5f);
-		Play.MoveTo(Play.Active("BossItem(Clone)")[0].transform.position);
+		TakeBossItem();
 		Play.Wait(2f);
 		Play.Place(manager.warningMissale.GetComponent<warningMissile>().missileObject, Play.Player.transform.position);
 		Play.Wait(0.05f);
-		PlayerRoot root = Play.Player.GetComponent<PlayerRoot>();
 		Assert.True(Play.Find("Diver").activeSelf);
 		Assert.Equal(PlayerJump.animType.die, Play.Player.GetComponent<PlayerJump>().at);
 		Assert.True(Play.Find("RevivePanel").activeSelf);
 		Play.Send("LifeButton", "HeartClick");
-		Assert.NotEqual(PlayerRoot.itemType.diver, root.it);
-		PlayerFire[] guns = { root._armormanFire, root._blowfishFire, root._endosFire, root._hoverFire, root._seabobFire };
-		Assert.True(guns[(int)root.it - 1].enabled);
+		Assert.True(Gun().enabled);
 		Play.NoErrors();
 	}
 
 	[Fact]
 	public void BallsWearTheBossDownAndItsDeathPaysOutAndRestartsTheRun()
 	{
-		InEnemyManager manager = BossRun(3);
-		Play.Wait(1.5f);
-		Play.MoveTo(Play.Active("BossItem(Clone)")[0].transform.position);
-		Play.Wait(5);
-		manager.bossApper = 1000;
-		PlayerRoot root = Play.Player.GetComponent<PlayerRoot>();
-		PlayerFire gun = new[] { root._armormanFire, root._blowfishFire, root._endosFire, root._hoverFire, root._seabobFire }[(int)root.it - 1];
+		InEnemyManager manager = ArmedAgainstBossOne();
+		PlayerFire gun = Gun();
 		GameObject boss = Boss();
 		UISlider bar = Play.Get<UISlider>("BossBar");
 		Play.Wait(1.5f);
@@ -128,11 +146,7 @@ public class BossTests
 	[Fact]
 	public void TouchingTheBossRewardAddsItsItem()
 	{
-		InEnemyManager manager = BossRun(3);
-		Play.Wait(1.5f);
-		Play.MoveTo(Play.Active("BossItem(Clone)")[0].transform.position);
-		Play.Wait(5);
-		manager.bossApper = 1000;
+		ArmedAgainstBossOne();
 		Play.Wait(5.5f);
 		GameObject reward = Host.SceneObjects().Find(o => o.name.StartsWith("Reward"));
 		EatBossItem.itemstate state = reward.GetComponent<EatBossItem>().state;
