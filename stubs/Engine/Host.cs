@@ -620,12 +620,13 @@ namespace UnityEngine
 		{
 			List<Collider> all = Colliders();
 			List<Collider> movers = all.FindAll(Moves);
+			HashSet<Collider> moving = new HashSet<Collider>(movers, ReferenceEqualityComparer.Instance);
 			HashSet<long> now = new HashSet<long>();
 			List<Collider[]> entered = new List<Collider[]>();
 			foreach (Collider a in movers)
 				foreach (Collider b in all)
 				{
-					if (ReferenceEquals(a, b) || !(a.isTrigger || b.isTrigger) || (b.id < a.id && movers.Contains(b)))
+					if (ReferenceEquals(a, b) || !(a.isTrigger || b.isTrigger) || (b.id < a.id && moving.Contains(b)))
 						continue;
 					if (Related(a.gameObject, b.gameObject) || !a.Overlaps(b))
 						continue;
