@@ -442,9 +442,12 @@ public static partial class Levels
 	static void Pause(Transform ui)
 	{
 		GameObject panel = Make.Inactive(Make.Object("PausePanel", ui));
-		Make.Sprite("PauseButton", ui, "pause").gameObject.AddComponent<PauseButton>().pausePanel = panel;
+		GameObject button = Make.Sprite("PauseButton", ui, "pause").gameObject;
+		button.AddComponent<PauseButton>().pausePanel = panel;
 		PauseManager pause = panel.AddComponent<PauseManager>();
 		GameObject board = Make.Sprite<UISlicedSprite>("PauseBoard", panel.transform, "pause_board").gameObject;
+		// Shows the board again after a resume has hidden it.
+		button.AddComponent<UIButtonActivate>().target = board;
 		pause.pauseAni = Make.Sprite("PauseAni", board.transform, "pause_big").gameObject;
 		pause.pauseAni2 = Make.Sprite("PauseAni2", board.transform, "pause_glow").gameObject;
 		pause.smallPause = Make.Sprite("SmallPause", board.transform, "pause_small").gameObject;

@@ -89,11 +89,6 @@ public static partial class Levels
 
 		Make.Sprite("PressArea", root, "press").gameObject.AddComponent<MainClickSystem>().Target =
 			Make.Inactive(Make.Sprite("PressGlow", root, "press_glow").gameObject);
-		GameObject popup = Make.Inactive(Make.Sprite<UISlicedSprite>("Popup", root, "popup").gameObject);
-		Make.Sprite("PopupButton", root, "popup_open").gameObject.AddComponent<UIButtonActivate>().target = popup;
-		UIButtonActivate close = Make.Sprite("PopupClose", popup.transform, "popup_close").gameObject.AddComponent<UIButtonActivate>();
-		close.target = popup;
-		close.state = false;
 
 		// Covers the menu until the loading screen fades it out.
 		Make.Sprite("Null", root, "black");

@@ -172,11 +172,15 @@ public class MenuTests
 	[Fact]
 	public void ActivateButtonsShowAndHideTheirTarget()
 	{
-		Play.EnterMenu();
-		Play.Send("PopupButton", "OnClick");
-		Assert.True(Play.Find("Popup").activeSelf);
-		Play.Send("PopupClose", "OnClick");
-		Assert.False(Play.Find("Popup").activeSelf);
+		Play.Quiet(Play.EnterGame());
+		Play.Wait(1);
+		GameObject board = Play.Find("PauseBoard");
+		board.SetActive(false);
+		Play.Send("PauseButton", "OnClick");
+		Assert.True(board.activeSelf);
+		Play.Get<UIButtonActivate>("PauseButton").state = false;
+		Play.Send("PauseButton", "OnClick");
+		Assert.False(board.activeSelf);
 		Play.NoErrors();
 	}
 }

@@ -253,6 +253,16 @@ public class PauseTests
 		Assert.Equal(1f, Play.Get<UISprite>("PauseAni").alpha);
 		Play.Wait(0.5f);
 		Assert.True(Play.Player.transform.position.x > x);
+
+		Play.Send("PauseButton", "OnClick");
+		Assert.True(Play.Find("PauseBoard").activeSelf);
+		Play.Send("ResumeButton", "OnClick");
+		Play.Wait(1.1f);
+		Assert.False(Play.Find("Num3").activeSelf);
+		Assert.True(Play.Find("Num2").activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		Play.Wait(2.1f);
+		Assert.Equal(1f, Time.timeScale);
 		Play.NoErrors();
 	}
 

@@ -127,7 +127,8 @@ public class iTween : MonoBehaviour
 			return;
 		elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
 		float t = time > 0f ? elapsed / time : 1f;
-		if (t >= 1f)
+		// Frame times summed in float fall short of the duration by a rounding error.
+		if (t >= 1f - 1e-5f)
 		{
 			if (loop == LoopType.none)
 			{
