@@ -84,6 +84,15 @@ public class laserTrigger : MonoBehaviour
 				gameObject.SetActive (false);
 		}
 
+		/// <summary>
+		/// Sent before a clear deactivates the laser: the manager is told the laser is over, as at
+		/// the end of AnimEnd.
+		/// </summary>
+		void LastMi ()
+		{
+				InEnemyManager.enemymanager.LaserStart ();
+		}
+
 		void OnTriggerEnter (Collider co)
 		{
 				if (co.tag == "Player") {
