@@ -73,10 +73,22 @@ public class FormTests
 		Play.Wait(0.5f);
 		Assert.InRange(y - player.position.y, 0.1f, 0.5f);
 		Play.Up();
-		Play.Wait(0.8f);
+		bool shaken = false;
+		for (int frame = 0; frame < 90; frame++)
+		{
+			Play.Wait(1 / 60f);
+			Vector3 view = Camera.main.transform.position;
+			shaken |= view.y != 1.35f;
+			Assert.InRange(view.y, 1.25f, 1.45f);
+			Assert.Equal(player.position.x + 5, view.x, 3);
+		}
+		Assert.True(shaken);
 		Assert.Equal(0f, player.position.y, 3);
 		Assert.False(Play.Find("ArmorJet").activeSelf);
 		Assert.Equal(2, Play.Active("ArmorDownEffect(Clone)").Count);
+		Play.Wait(0.3f);
+		Assert.Equal(1.35f, Camera.main.transform.position.y, 4);
+		Assert.Equal(-1f, Camera.main.transform.position.z, 4);
 		Play.NoErrors();
 	}
 

@@ -315,22 +315,6 @@ public class SceneryTests
 	}
 
 	[Fact]
-	public void SetShakeShakesTheCameraForItsTimeThenSettles()
-	{
-		Play.Quiet(Play.EnterGame());
-		Play.Wait(1);
-		Play.Send("MainCamera", "SetShake");
-		Play.Wait(0.1f);
-		Vector3 shaken = Camera.main.transform.position;
-		Assert.NotEqual(1.35f, shaken.y);
-		Assert.InRange(shaken.y, 1.25f, 1.45f);
-		Play.Wait(0.3f);
-		Assert.Equal(1.35f, Camera.main.transform.position.y, 4);
-		Assert.Equal(-1f, Camera.main.transform.position.z, 4);
-		Play.NoErrors();
-	}
-
-	[Fact]
 	public void MissilesAndLasersHittingThePlayerPlayTheirSoundAndEffect()
 	{
 		InEnemyManager manager = Play.Quiet(Play.EnterGame());

@@ -162,7 +162,7 @@ public class ArmorMan : MonoBehaviour {
 			if (playeranim.ArmorAnim[playeranim.armor_Under.name].normalizedTime > 0.9f) 
 			{
 				Camera.main.SendMessage("SetOptionFreq", 1, SendMessageOptions.DontRequireReceiver);
-				Camera.main.SendMessage ("StartUpDownShake", 0.2f, SendMessageOptions.DontRequireReceiver);
+				Camera.main.SendMessage ("SetShake", 0.2f, SendMessageOptions.DontRequireReceiver);
 				at = animType.run;
 			}
 			else
