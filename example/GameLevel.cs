@@ -7,7 +7,9 @@ public static partial class Levels
 {
 	static void Game()
 	{
-		Camera view = Make.Camera("MainCamera", "MainCamera", false, 5, 1.35f, -1, 2.2f);
+		// 3.2 high each way and 5.7 wide at 16:9: the diver, 5 behind the camera, the floor and the
+		// ceiling are in view.
+		Camera view = Make.Camera("MainCamera", "MainCamera", false, 5, 1.35f, -1, 3.2f);
 		view.gameObject.AddComponent<MovePlayerCamera>();
 		CameraShake shake = view.gameObject.AddComponent<CameraShake>();
 		shake.shakeTime = 0.3f;

@@ -197,6 +197,7 @@ public class EnemyTests
 		Play.Send("Player", "EatCoinitem", "Bonus");
 		UILabel label = Assert.Single(Play.Active("EatLabel(Clone)")).GetComponent<UILabel>();
 		Assert.Equal("Bonus", label.text);
+		Assert.InRange(label.transform.localPosition.x, -640f, 640f);
 		Assert.Equal(UILabel.Effect.Outline, label.effectStyle);
 		Assert.Equal(new Color32(255, 128, 0, 255).g, ((Color32)label.effectColor).g);
 		float y = label.GetComponent<TweenPosition>().from.y;
