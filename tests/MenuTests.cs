@@ -49,6 +49,10 @@ public class MenuTests
 		Assert.True(Play.Find("ItemButton").activeSelf);
 		Play.Send("Menu", "ItemButtonClick");
 		Assert.True(Play.Find("ItemList").activeSelf);
+		Play.Send("Menu", "CrystalButtonClick");
+		Play.Send("Menu", "MissionClick");
+		Assert.False(Play.Find("CrystalItemList").activeSelf);
+		Assert.False(Play.Find("ItemList").activeSelf);
 		Play.NoErrors();
 	}
 

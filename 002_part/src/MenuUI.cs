@@ -61,6 +61,7 @@ public class MenuUI: MonoBehaviour
 		itemButton.gameObject.SetActive(true);
 		crystalButton.gameObject.SetActive(true);
 		itemList.gameObject.SetActive(false);
+		crystalItemList.gameObject.SetActive(false);
 		missionPanel.gameObject.SetActive(false);
 		moreSolriro.gameObject.SetActive(false);
 		copyright.gameObject.SetActive(false);
@@ -73,6 +74,7 @@ public class MenuUI: MonoBehaviour
 		itemButton.gameObject.SetActive(false);
 		crystalButton.gameObject.SetActive(false);
 		itemList.gameObject.SetActive(false);
+		crystalItemList.gameObject.SetActive(false);
 		missionPanel.gameObject.SetActive(true);
 		moreSolriro.gameObject.SetActive(false);
 		copyright.gameObject.SetActive(false);
@@ -85,6 +87,7 @@ public class MenuUI: MonoBehaviour
 		itemButton.gameObject.SetActive(false);
 		crystalButton.gameObject.SetActive(false);
 		itemList.gameObject.SetActive(false);
+		crystalItemList.gameObject.SetActive(false);
 		missionPanel.gameObject.SetActive(false);
 		moreSolriro.gameObject.SetActive(false);
 		copyright.gameObject.SetActive(true);
@@ -98,6 +101,7 @@ public class MenuUI: MonoBehaviour
 		crystalButton.gameObject.SetActive(false);
 		missionPanel.gameObject.SetActive(false);
 		itemList.gameObject.SetActive(false);
+		crystalItemList.gameObject.SetActive(false);
 		moreSolriro.gameObject.SetActive(true);
 		copyright.gameObject.SetActive(false);
 	}
