@@ -169,6 +169,9 @@ public class EnemyTests
 		Play.Wait(1);
 		GameObject enemy = Play.Find("Enemy");
 		Play.Send("Enemy", "HitDamage", 5f);
+		Assert.True(enemy.activeSelf);
+		Assert.Equal(0.75f, Play.Get<UISlider>("EnemyBar").value, 3);
+		Play.Send("Enemy", "HitDamage", 15f);
 		Assert.False(enemy.activeSelf);
 		Assert.False(Play.Find("EnemyBar").activeSelf);
 		Assert.Single(Play.Active("Coin(Clone)"));
@@ -179,7 +182,7 @@ public class EnemyTests
 		Assert.Equal(1f, Play.Get<UISlider>("EnemyBar").value);
 		tk2dSpriteAnimator animator = enemy.GetComponent<tk2dSpriteAnimator>();
 		Assert.True(animator.IsPlaying("swim") || animator.IsPlaying("bite"));
-		Play.Send("Enemy", "PetHitDamage", 1f);
+		Play.Send("Enemy", "PetHitDamage", 20f);
 		Assert.False(enemy.activeSelf);
 		Assert.Equal(2, Play.Active("Coin(Clone)").Count);
 		enemy.SetActive(true);

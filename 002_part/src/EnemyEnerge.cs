@@ -7,7 +7,7 @@ public class EnemyEnerge : MonoBehaviour {
 
 	private float energy;
 
-	private float maxEnergy;
+	public float maxEnergy = 20;
 
 	public enum MonsterSize
 	{
@@ -35,7 +35,6 @@ public class EnemyEnerge : MonoBehaviour {
 			sprite = GetComponent<tk2dSpriteAnimator>();
 		}
 
-		// maxEnergy is never set here, so energy starts at its default, 0.
 		energy = maxEnergy;
 		
 		listOfClips = sprite.Library.clips;
