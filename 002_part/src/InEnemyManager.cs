@@ -92,7 +92,7 @@ public class InEnemyManager : MonoBehaviour
         // keeps it from moving again on later updates.
         if ((coinPre.transform.position.x < 100) && (coinCount > 999))
         {
-            coinPre.transform.position = new Vector3(100 + 3, transform.position.y, transform.position.z);
+            coinPre.transform.position = new Vector3(100 + 3, coinPre.transform.position.y, coinPre.transform.position.z);
         }
     }
     // Use this for initialization

@@ -125,7 +125,7 @@ void OnItem(int itemNum) {
 		blowfishAnim.gameObject.SetActive(true);
 		blowfishTrans.gameObject.SetActive(false);
 		blowfishAnim.Play(blowfish_jump.name);
-		// Channel 2 carries the form's loop sound; BlowFishDie and SeaDie stop it.
+		// Channel 2 carries the form's loop sound; BlowFishDie, SeaDie and BossDie stop it.
 		SoundManager.sm.audioSound[2].clip = blowfishSound;
 		SoundManager.sm.audioSound[2].Play();
 	}
@@ -224,11 +224,13 @@ void OnItem(int itemNum) {
 		}
 		if (blowfishAnim.gameObject.activeSelf) {
 			blowfishAnim.gameObject.SetActive(false);
+			SoundManager.sm.audioSound [2].Stop ();
 			BlowFish blowfish = GetComponent<BlowFish>();
 			blowfish.enabled = false;
 		}
 		if (seaAnim.gameObject.activeSelf) {
 			seaAnim.gameObject.SetActive(false);
+			SoundManager.sm.audioSound [2].Stop ();
 			Seabob seabob = GetComponent<Seabob>();
 			seabob.enabled = false;
 		}
