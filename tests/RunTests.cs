@@ -125,6 +125,16 @@ public class HazardTests
 		Assert.All(missiles, m => Assert.False(m.activeSelf));
 		Assert.NotEmpty(Play.Active("WarningMissile(Clone)"));
 		Play.NoErrors();
+
+		// Seed 2's first volley is empty; the next one still comes.
+		manager = Play.Quiet(Play.EnterGame(2));
+		manager.missaleMinTime = manager.missaleMaxTime = 1;
+		Play.Wait(0.1f);
+		Play.Unhittable();
+		Play.Wait(2.1f);
+		Assert.Empty(Play.Active("WarningMissile(Clone)"));
+		Play.Wait(2.1f);
+		Assert.NotEmpty(Play.Active("WarningMissile(Clone)"));
 	}
 
 	[Fact]

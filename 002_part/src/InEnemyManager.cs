@@ -447,8 +447,13 @@ public class InEnemyManager : MonoBehaviour
     }
     IEnumerator MissaleState()
     {
-        // count is 0 to 5, so a volley can be empty.
+        // count is 0 to 5, so a volley can be empty; an empty one has no last warning, so the next
+        // volley is queued here.
         int count = Random.Range(0, 6);
+        if (count == 0)
+        {
+            MissaleStart();
+        }
         for (int i = 0; i < count;i++ )
         {
             GameObject temp = (GameObject)Instantiate(warningMissale);
