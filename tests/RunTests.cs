@@ -162,6 +162,18 @@ public class HazardTests
 		Play.Wait(1.5f);
 		Assert.NotEmpty(Play.Active("Obstacle(Clone)"));
 		Play.NoErrors();
+
+		// Seed 2 fires two beams at a high diver; both end, and one next laser is queued.
+		manager = Play.Quiet(Play.EnterGame(2));
+		manager.laserMinTime = manager.laserMaxTime = 1;
+		Play.Wait(0.1f);
+		Play.Unhittable();
+		Play.Down();
+		Play.Wait(3.5f);
+		Assert.Equal(2, Play.Active("Laser(Clone)").Count);
+		Play.Wait(9f);
+		Assert.Equal(2, Play.Active("Laser(Clone)").Count);
+		Play.Up();
 	}
 }
 

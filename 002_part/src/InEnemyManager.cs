@@ -162,6 +162,8 @@ public class InEnemyManager : MonoBehaviour
         if (!bossOn)
         {
             laserOn = false;
+            // Each beam of a two-beam laser calls this, so a timer already queued is dropped first.
+            StopCoroutine("LaserFire");
             StartCoroutine("LaserFire");
         }
     }
