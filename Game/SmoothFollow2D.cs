@@ -11,18 +11,15 @@ public class SmoothFollow2D : MonoBehaviour
     {
         // Each axis is damped on its own, so X and Y settle independently; velocity carries over
         // between frames and must not be reset here.
-        float newPositionX  = Mathf.SmoothDamp(transform.position.x , target.position.x , ref velocity.x , smoothTime);
         Vector3 tempVector3  = transform.position;
-        tempVector3.x = newPositionX;
+        tempVector3.x = Mathf.SmoothDamp(transform.position.x , target.position.x , ref velocity.x , smoothTime);
         transform.position = tempVector3;
-        float newPositionY  = Mathf.SmoothDamp(transform.position.y , target.position.y , ref velocity.y , smoothTime);
         Vector3 tempVector32  = transform.position;
-        tempVector32.y = newPositionY;
+        tempVector32.y = Mathf.SmoothDamp(transform.position.y , target.position.y , ref velocity.y , smoothTime);
         transform.position = tempVector32;
         // Depth is forced to a fixed 14.5 every frame, whatever the target's z is.
-        float newPositionZ  = 14.5F;
         Vector3 tempVector33  = transform.position;
-        tempVector33.z = newPositionZ;
+        tempVector33.z = 14.5F;
         transform.position = tempVector33;
     }
     /// <summary>
@@ -36,8 +33,5 @@ public class SmoothFollow2D : MonoBehaviour
     public virtual void TailOff()
     {
         enabled = false ;
-    }
-    public virtual void Main()
-    {
     }
 }

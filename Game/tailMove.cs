@@ -35,65 +35,53 @@ public class tailMove : MonoBehaviour
         direction = Vector3.Normalize(direction) ;
         // Tilt is picked from the y of the unit direction to the target: above 0.3 is up, below
         // -0.3 is down, in between is level. Example: direction (0.9, 0.436) gives up.
-        y = ( ( direction.y > 0.300000F) ? 1 : 0 ) != 0;
-        ty = ( ( direction.y < - 0.300000F) ? 1 : 0 ) != 0;
+        y = direction.y > 0.3f;
+        ty = direction.y < -0.3f;
         // y and ty can never both be true, so exactly one branch runs each frame.
         if(ty && ! (y))
         {
-            int newAngleX  = 0;
             Vector3 tempVector3  = transform.localEulerAngles;
-            tempVector3.x = newAngleX;
+            tempVector3.x = 0;
             transform.localEulerAngles = tempVector3;
-            int newAngleY  = 0;
             Vector3 tempVector32  = transform.localEulerAngles;
-            tempVector32.y = newAngleY;
+            tempVector32.y = 0;
             transform.localEulerAngles = tempVector32;
             // Moves z a fraction of the way toward 45 degrees each frame; at 60 fps that is 0.1 of
             // the gap. Z always reads back as 0 to 360, so a target angle on the far side of 0 can
             // go the long way round.
-            float newAngleZ  = Mathf.Lerp(transform.localEulerAngles.z, 45, Time.deltaTime * 6);
             Vector3 tempVector33  = transform.localEulerAngles;
-            tempVector33.z = newAngleZ;
+            tempVector33.z = Mathf.Lerp(transform.localEulerAngles.z, 45, Time.deltaTime * 6);
             transform.localEulerAngles = tempVector33;
         }
         else
         {
             if(!y && !ty)
             {
-                int newAngleX2  = 0;
                 Vector3 tempVector34  = transform.localEulerAngles;
-                tempVector34.x = newAngleX2;
+                tempVector34.x = 0;
                 transform.localEulerAngles = tempVector34;
-                int newAngleY2  = 0;
                 Vector3 tempVector35  = transform.localEulerAngles;
-                tempVector35.y = newAngleY2;
+                tempVector35.y = 0;
                 transform.localEulerAngles = tempVector35;
-                float newAngleZ2  = Mathf.Lerp(transform.localEulerAngles.z, 90, Time.deltaTime * 6);
                 Vector3 tempVector36  = transform.localEulerAngles;
-                tempVector36.z = newAngleZ2;
+                tempVector36.z = Mathf.Lerp(transform.localEulerAngles.z, 90, Time.deltaTime * 6);
                 transform.localEulerAngles = tempVector36;
             }
             else
             {
                 if(y && ! (ty))
                 {
-                    int newAngleX3  = 0;
                     Vector3 tempVector37  = transform.localEulerAngles;
-                    tempVector37.x = newAngleX3;
+                    tempVector37.x = 0;
                     transform.localEulerAngles = tempVector37;
-                    int newAngleY3  = 0;
                     Vector3 tempVector38  = transform.localEulerAngles;
-                    tempVector38.y = newAngleY3;
+                    tempVector38.y = 0;
                     transform.localEulerAngles = tempVector38;
-                    float newAngleZ3  = Mathf.Lerp(transform.localEulerAngles.z, 125, Time.deltaTime * 6);
                     Vector3 tempVector39  = transform.localEulerAngles;
-                    tempVector39.z = newAngleZ3;
+                    tempVector39.z = Mathf.Lerp(transform.localEulerAngles.z, 125, Time.deltaTime * 6);
                     transform.localEulerAngles = tempVector39;
                 }
             }
         }
-    }
-    public virtual void Main()
-    {
     }
 }
