@@ -251,7 +251,7 @@ public class InEnemyManager : MonoBehaviour
     IEnumerator ItemBox()
     {
         // When itemBoxOn is true, no box is queued and this coroutine ends at once.
-        if ((!itemBoxOn))
+        if (!itemBoxOn)
         {
             yield return new WaitForSeconds(Random.Range(itemMinTime, itemMaxTime));
             do
@@ -293,7 +293,7 @@ public class InEnemyManager : MonoBehaviour
     /// <summary>
     /// Returns a uniform scale picked from 1, 1.1, 1.2 or 1.3.
     /// </summary>
-    Vector3 RamdomVector()
+    Vector3 RandomScale()
     {
         Vector3 temp = Vector3.zero;
         int scaleIndex = Random.Range(0, 4);
@@ -332,10 +332,10 @@ public class InEnemyManager : MonoBehaviour
         // count is 0 to 5: values 0 and 1 give one obstacle, and each value above 1 adds one more,
         // so 5 gives five.
         int count = Random.Range(0, 6); 
-        GameObject tempEle= (GameObject)eleRecyclerPrefab.nextFree;
-        tempEle.transform.localScale = RamdomVector();
-        // tmepPos always holds the last obstacle placed, and the coin trail starts from it.
-        Transform tmepPos = tempEle.transform;
+        GameObject tempEle= eleRecyclerPrefab.nextFree;
+        tempEle.transform.localScale = RandomScale();
+        // lastPos always holds the last obstacle placed, and the coin trail starts from it.
+        Transform lastPos = tempEle.transform;
         if (playerY <= 0.3f)
         {
             tempEle.transform.position = new Vector3(Player.transform.position.x + 10, 0, 14.5f);
@@ -352,28 +352,28 @@ public class InEnemyManager : MonoBehaviour
 
         if (count>1)
         {
-            GameObject temp = (GameObject)eleRecyclerPrefab.nextFree;
+            GameObject temp = eleRecyclerPrefab.nextFree;
             temp.transform.position = new Vector3(tempEle.transform.position.x + Random.Range(5f, 7.1f), ElePosRandom(), 14.5f);
-            tmepPos = temp.transform;
-            temp.transform.localScale = RamdomVector();
+            lastPos = temp.transform;
+            temp.transform.localScale = RandomScale();
             if (count>2)
             {
-                GameObject temp1 = (GameObject)eleRecyclerPrefab.nextFree;
+                GameObject temp1 = eleRecyclerPrefab.nextFree;
                 temp1.transform.position = new Vector3(temp.transform.position.x + Random.Range(5f, 7.1f), ElePosRandom(), 14.5f);
-                tmepPos = temp1.transform;
-                temp1.transform.localScale = RamdomVector();
+                lastPos = temp1.transform;
+                temp1.transform.localScale = RandomScale();
                 if (count>3)
                 {
-                    GameObject temp2 = (GameObject)eleRecyclerPrefab.nextFree;
+                    GameObject temp2 = eleRecyclerPrefab.nextFree;
                     temp2.transform.position = new Vector3(temp1.transform.position.x + Random.Range(5f, 7.1f), ElePosRandom(), 14.5f);
-                    tmepPos = temp2.transform;
-                    temp2.transform.localScale = RamdomVector();
+                    lastPos = temp2.transform;
+                    temp2.transform.localScale = RandomScale();
                     if (count>4)
                     {
-                        GameObject temp3 = (GameObject)eleRecyclerPrefab.nextFree;
+                        GameObject temp3 = eleRecyclerPrefab.nextFree;
                         temp3.transform.position = new Vector3(temp2.transform.position.x + Random.Range(5f, 7.1f), ElePosRandom(), 14.5f);
-                        tmepPos = temp3.transform;
-                        temp3.transform.localScale = RamdomVector();
+                        lastPos = temp3.transform;
+                        temp3.transform.localScale = RandomScale();
                     }
                 }
             }
@@ -388,12 +388,12 @@ public class InEnemyManager : MonoBehaviour
             {
                 // The LastCoins index is chosen from the length of coins, so LastCoins needs at
                 // least as many entries as coins.
-                Instantiate(LastCoins[Random.Range(0,(coins.Length))], new Vector3(tmepPos.position.x + Random.Range(7f,8.1f),(1.1f), 14.5f), Quaternion.identity);
+                Instantiate(LastCoins[Random.Range(0,coins.Length)], new Vector3(lastPos.position.x + Random.Range(7f,8.1f),1.1f, 14.5f), Quaternion.identity);
             }
             else
             {
-                GameObject temp10 = (GameObject)Instantiate(coins[Random.Range(0, (coins.Length))], new Vector3(tmepPos.position.x + Random.Range(7f, 8.1f), (1.1f), 14.5f), Quaternion.identity);
-                tmepPos = temp10.transform;
+                GameObject coin = (GameObject)Instantiate(coins[Random.Range(0, coins.Length)], new Vector3(lastPos.position.x + Random.Range(7f, 8.1f), 1.1f, 14.5f), Quaternion.identity);
+                lastPos = coin.transform;
             }
                
         }
@@ -412,7 +412,7 @@ public class InEnemyManager : MonoBehaviour
         float playerY = Mathf.InverseLerp(underPlane.position.y, upPlane.position.y, Player.transform.position.y);
         if (playerY <= 0.3f)
         {
-            GameObject temp = (GameObject)laserRecyclerLaser.nextFree;
+            GameObject temp = laserRecyclerLaser.nextFree;
             temp.transform.parent = Camera.main.transform;
             temp.transform.position = new Vector3(0, Player.transform.position.y + 0.28f, 14.5f);
             // The world position fixes the height, and the local x is then reset to 0 so the beam
@@ -425,18 +425,18 @@ public class InEnemyManager : MonoBehaviour
             switch(pattern)
             {
                 case 0:
-                    GameObject temp = (GameObject)laserRecyclerLaser.nextFree;
+                    GameObject temp = laserRecyclerLaser.nextFree;
                     temp.transform.parent = Camera.main.transform;
                     temp.transform.position = new Vector3(0, Player.transform.position.y + 0.55f, 14.5f);
                     temp.transform.localPosition = new Vector3(0, temp.transform.localPosition.y, temp.transform.localPosition.z);
 
-                    GameObject temp1 = (GameObject)laserRecyclerLaser.nextFree;
+                    GameObject temp1 = laserRecyclerLaser.nextFree;
                     temp1.transform.parent = Camera.main.transform;
                     temp1.transform.position = new Vector3(0, Player.transform.position.y - 0.55f, 14.5f);
                     temp1.transform.localPosition = new Vector3(0, temp1.transform.localPosition.y, temp1.transform.localPosition.z);
                     break;
                 case 1:
-                    GameObject temp2 = (GameObject)laserRecyclerLaser.nextFree;
+                    GameObject temp2 = laserRecyclerLaser.nextFree;
                     temp2.transform.parent = Camera.main.transform;
                     temp2.transform.position = new Vector3(0, Player.transform.position.y + 0.28f, 14.5f);
                     temp2.transform.localPosition = new Vector3(0, temp2.transform.localPosition.y, temp2.transform.localPosition.z);
@@ -529,7 +529,7 @@ public class InEnemyManager : MonoBehaviour
                 break;
             }
 
-            int roll = Random.Range(0, (100));
+            int roll = Random.Range(0, 100);
             // Rolls 81 to 99 (19 of 100) choose bossCoin[1]; every other roll chooses bossCoin[0].
             if (roll > 80)
             {
