@@ -37,9 +37,9 @@ public class LoadingStart : MonoBehaviour {
         yield return new WaitForSeconds(1f);
 
         // add an alpha component to prepare for a fade to black
-        TweenAlpha sprite = fade.AddComponent<TweenAlpha>();
-        sprite.from = 0;
-        sprite.to = 1;
+        TweenAlpha fadeToBlack = fade.AddComponent<TweenAlpha>();
+        fadeToBlack.from = 0;
+        fadeToBlack.to = 1;
         yield return new WaitForSeconds(1f);
         // Needs an object named "Null" in the loaded scenes; Find returns null otherwise and
         // AddComponent throws.

@@ -277,21 +277,21 @@ public class PlayerJump : MonoBehaviour {
 		
 		playeranim.diverAnim.CrossFade(playeranim.diver_Run.name);
 
-		GameObject test =(GameObject) Instantiate(resetEffectAnim);
-		test.transform.parent = transform;
-		test.transform.localPosition = new Vector3(0,1,0);
-		tk2dSpriteAnimator temp2 = test.GetComponent<tk2dSpriteAnimator>();
-		temp2.Play();
+		GameObject resetEffect =(GameObject) Instantiate(resetEffectAnim);
+		resetEffect.transform.parent = transform;
+		resetEffect.transform.localPosition = new Vector3(0,1,0);
+		tk2dSpriteAnimator animator = resetEffect.GetComponent<tk2dSpriteAnimator>();
+		animator.Play();
 		// The run state and speed 4 are restored only when the reset effect finishes, in EndAnim.
-		temp2.AnimationCompleted = EndAnim;
+		animator.AnimationCompleted = EndAnim;
 		
 		InEnemyManager.enemymanager.resetUI.SetActive(false);
 		InEnemyManager.enemymanager.resetPlayer =false;
 		
 		if(InEnemyManager.enemymanager.bossOn)
 		{
-			int randing = Random.Range(0,5);
-        	SendMessage("OnItem",randing,SendMessageOptions.DontRequireReceiver);
+			int itemNum = Random.Range(0,5);
+        	SendMessage("OnItem",itemNum,SendMessageOptions.DontRequireReceiver);
         	SendMessage("BossOn",SendMessageOptions.DontRequireReceiver);
 		}
 		
@@ -341,15 +341,15 @@ public class PlayerJump : MonoBehaviour {
 		yield return null;
 
 		JumpStateMachineStop();
-		GameObject temp1 = (GameObject)Instantiate(changeBackEffectAnim);
+		GameObject effect = (GameObject)Instantiate(changeBackEffectAnim);
 		// Placed at the camera's x and y with a fixed depth of 16 so the effect shows in front of
 		// the view.
-		temp1.transform.position = new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,16);
+		effect.transform.position = new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,16);
 		at = animType.item  ;
 
 		yield return new WaitForSeconds(time);
 		
-		Destroy(temp1);
+		Destroy(effect);
 		
 		at = animType.down;
 		enabled = false;
