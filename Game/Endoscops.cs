@@ -80,7 +80,7 @@ public class Endoscops : MonoBehaviour {
 			}
 		}
 
-		// The flags are stored but not read by anything shown in this form.
+		// The flags are stored but not read in this form.
 		collisionflags = character.Move(moveDir * Time.deltaTime);
 		
 	}	

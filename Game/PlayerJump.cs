@@ -145,8 +145,8 @@ public class PlayerJump : MonoBehaviour {
 			}
 			accel += accel_;
 		}
-		// _isJump is never reset in the shown code, so after the first jump these checks depend
-		// only on the state and collisions.
+		// _isJump is never reset, so after the first jump these checks depend only on the state
+		// and collisions.
 		if(at == animType.down && _isJump &&  IsGrounded()){
 			at = animType.underanim;	
 		}
