@@ -7,10 +7,10 @@ public class FireMove : MonoBehaviour {
 	public float moveSpeed = 12.5f;
 	void Start () {
 	// Every shot removes itself after 5 seconds, even if it hits nothing.
-	StartCoroutine(DieeFire());
+	StartCoroutine(DieFire());
 	}
 	
-	IEnumerator DieeFire() {
+	IEnumerator DieFire() {
 		yield return new WaitForSeconds(5f);
 		Destroy(gameObject);
 	}

@@ -64,13 +64,13 @@ public class PlayerRoot : MonoBehaviour {
 			it = itemType.armor;
 			
 			SendMessage("StopPlayer",1.6f,SendMessageOptions.DontRequireReceiver);
-			StartCoroutine("AmorStart");
+			StartCoroutine("ArmorStart");
 		break;
 		
 		case 1:
 			it = itemType.blowfish;
 			SendMessage("StopPlayer",1.6f,SendMessageOptions.DontRequireReceiver);
-			StartCoroutine("BlowFlshStart");
+			StartCoroutine("BlowFishStart");
 			
 			
 		break;
@@ -98,7 +98,7 @@ public class PlayerRoot : MonoBehaviour {
 		break;
 		}
 	}
-	IEnumerator AmorStart()
+	IEnumerator ArmorStart()
 	{
 		yield return null;
 		// Waits the same 1.6 seconds as StopPlayer so the vehicle is enabled as the diver is
@@ -107,7 +107,7 @@ public class PlayerRoot : MonoBehaviour {
 
 		_armorman.enabled = true ;
 	}
-	IEnumerator BlowFlshStart()
+	IEnumerator BlowFishStart()
 	{
 		yield return null;
 		yield return new WaitForSeconds(1.6f);
